@@ -128,16 +128,16 @@ namespace DrawMethod_WFBPXBz
             // Moving from the origin by (x, y, z) places the local origin of the section at the
             // given point.
             CCreateObject.ObjectMove(id, new Mrx.Plugin.Point(), new Mrx.Plugin.Point(x, y, z)); //移动
-            foreach (var x14 in s) //写入字符串字段
+            foreach (var stringField in s) //写入字符串字段
             {
-                Tools.AddXData(id, x14.Key, x14.Value);
+                Tools.AddXData(id, stringField.Key, stringField.Value);
             }
             // Numeric inputs, including x, y, z and both angles, are stored as text produced by
             // the current culture's ToString. Anything reading them back must parse them with the
             // same culture.
-            foreach (var x15 in d) //写入数值字段
+            foreach (var numberField in d) //写入数值字段
             {
-                Tools.AddXData(id, x15.Key, x15.Value.ToString()); //写入扩展属性
+                Tools.AddXData(id, numberField.Key, numberField.Value.ToString()); //写入扩展属性
             }
             // The new id is appended only after all data has been written, so any exception thrown
             // during writing leaves it out of tempIds.
