@@ -89,7 +89,7 @@ namespace DrawMethod_WFBPXBz
             // XZ plane before rotation. The order runs from the top-left pair, up and across the
             // nine benches from bench 9 down to bench 1, then through the lower edge, and back
             // near the start. Reordering entries changes the polyline's shape.
-            Mrx.Plugin.Point[] myParams = {
+            Mrx.Plugin.Point[] vertices = {
                                             new Mrx.Plugin.Point(-W0 - YDJXW, 0,2 - h + YDJXH),
                                             new Mrx.Plugin.Point(-W0 - PDW, 0,2 - h + PDH),
                                             new Mrx.Plugin.Point(-W1 - PW1 - PW2 - PW3 - PW4 - PW5 - PW6 - PW7 - PW8 - PW9 - PTW9,0,2 - h + PH1 + PH2 + PH3 + PH4 + PH5 + PH6 + PH7 + PH8 + PH9),
@@ -119,9 +119,9 @@ namespace DrawMethod_WFBPXBz
                                             new Mrx.Plugin.Point(-W0,0,2 - gg - 3),
                                             new Mrx.Plugin.Point(-W0 - YDJXW,0,2 - gg - 3)
                                           };
-            // Passing myParams[0] by ref together with the length hands over the whole array as
+            // Passing vertices[0] by ref together with the length hands over the whole array as
             // one vertex run.
-            ulong id = CCreateObject.CreatePline(ref myParams[0], myParams.Length, true); //创建多段线
+            ulong id = CCreateObject.CreatePline(ref vertices[0], vertices.Length, true); //创建多段线
             // Rotation must come before the move. Rotating after moving would swing the outline
             // about the world origin instead of about its own local origin.
             CCreateObject.ObjectTransform_Z(id, r); //绕Z轴旋转
